@@ -75,13 +75,12 @@ namespace Ixlelin.UserPanel
 				else
 				{
                     // With no column chosen the lookup searches UID_CODE. The panel's "column"
-                    // slot is given the lookup text, not a column name, and ACTIVETAB later reads
-                    // it back as the web option.
+                    // slot keeps the web option, which ACTIVETAB later reads back.
                     _XEventArgs.Data["LOOKUP_DATA"] = _UID02603BV.ZZLookup;
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "UID_CODE";
 
                     _UID02603BV.ZZPanels["UID02603B", "lookup"] = _UID02603BV.ZZLookup;
-                    _UID02603BV.ZZPanels["UID02603B", "column"] = _UID02603BV.ZZLookup;
+                    _UID02603BV.ZZPanels["UID02603B", "column"] = _UID02603BV.ZZWebOption;
 				}
             }
             else if (cDefined_Code == "PICKUP")
