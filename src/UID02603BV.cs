@@ -21,7 +21,8 @@ namespace Ixlelin.UserPanel
             "ZNRIGHTM.ACCESS_RT_CODE04", "ZNRIGHTM.ACCESS_RT_CODE05", "ZNRIGHTM.ACCESS_RT_CODE06" };
         private static readonly string[] EVENTS = { "RETRIEVE,FIRST", "RETRIEVE,PREV", "RETRIEVE,NEXT", "RETRIEVE,LAST",
             "RETRIEVE,LOOKUP", "RETRIEVE,CANCEL", "DEFAULT", "ADDNEW", "UPDATE", "DELETE" };
-        private static readonly string[] READONLY = { "ROLE_NAME01", "UID_NAME01", "UZADD_DATE", "UZADD_USER", "UZCHG_DATE", "UZCHG_USER" };
+        private static readonly string[] READONLY = { "ROLE_NAME01", "UID_NAME01" };
+        private static readonly string[] AUDIT = { "UZADD_DATE", "UZADD_USER", "UZCHG_DATE", "UZCHG_USER" };
 
         private HttpRequest objRequest;
         private List<PropertyInfo> oFields = new List<PropertyInfo>();
@@ -49,9 +50,9 @@ namespace Ixlelin.UserPanel
             {
                 if (Attribute.IsDefined(oProperty, typeof(AttributeMapping))) oFields.Add(oProperty);
             }
-            for (int i = 2; i < READONLY.Length; i++)
+            foreach (string cName in AUDIT)
             {
-                oFields.Add(typeof(UID02603BE).GetProperty(READONLY[i]));
+                oFields.Add(typeof(UID02603BE).GetProperty(cName));
             }
         }
 
@@ -119,7 +120,7 @@ namespace Ixlelin.UserPanel
                 }
                 else
                 {
-                    if (Array.IndexOf(READONLY, oValue.Key) >= 0) objTextWriter.AddAttribute(HtmlTextWriterAttribute.ReadOnly, "readonly");
+                    if (Array.IndexOf(READONLY, oValue.Key) >= 0 || Array.IndexOf(AUDIT, oValue.Key) >= 0) objTextWriter.AddAttribute(HtmlTextWriterAttribute.ReadOnly, "readonly");
                     Input(objTextWriter, "text", oValue.Key, Convert.ToString(oValue.Value));
                 }
                 objTextWriter.RenderEndTag();
