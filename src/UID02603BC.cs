@@ -306,6 +306,7 @@ namespace Ixlelin.UserPanel
             }
             catch(Exception e)
             { 
+                _UID02603BV.Exceptions.Add(new LogisticException("UID02603B", e.GetType().Name, e.Message));
                 ZZTrace.Error(ZFILE_NAME, e);
     
                 try
@@ -319,8 +320,11 @@ namespace Ixlelin.UserPanel
             finally
             {
                 // Trans is assigned first inside try. If the StreamContext constructor throws,
-                // Trans may not be set here.
-                Trans.Close();
+                // Trans is not set here and there is nothing to close.
+                if (Trans != null)
+                {
+                    Trans.Close();
+                }
                 ZZTrace.Debug(ZFILE_NAME, "Finally");
             }
         }

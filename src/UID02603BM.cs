@@ -304,7 +304,7 @@ public class UID02603BM : BLogic
 		//-------build output table------
 		QueryRows oDataRows = new QueryRows(Trans);
 		oDataRows.CommandText = oZZQLite.SQLStatement;
-		oDataRows.Top = 10;
+		oDataRows.Top = objEventArgs.Top;
 		oDataRows.Open();
 		//-------Build Wxf Language File------
 		Wxf oWxf = new Wxf();
@@ -652,6 +652,7 @@ public class UID02603BM : BLogic
 		objCondition = objRetrieveEntity.NewCondition();
 		objCondition.Equals("ROLE_CODE",_Entity.ROLE_CODE);
 		objCondition.Equals("UID_CODE",_Entity.UID_CODE);
+		_DataPermission.TABLE_NAME = "ZNRIGHTM";
 		_DataPermission.UpdateCondition(objCondition);
 		EntityObject objZNRIGHTMEntity = Trans.RetrieveEntity(objRetrieveEntity);
 		if (objZNRIGHTMEntity != null) {		

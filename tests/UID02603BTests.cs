@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
+using Dot.StreamObject;
 using Ixlelin.Framework;
+using Ixlelin.Framework.Business;
 using Ixlelin.UserPanel;
 using Xunit;
 
@@ -214,5 +216,15 @@ public class UID02603BTests : IDisposable
         Assert.Equal(Base64("ROLE_CODE=ADMIN") + "|" + Base64("UID_CODE=UID02603B") + "\tADMIN\tUID02603B", string.Join("\t", cLines[1].Split('\t'), 0, 3));
         Assert.Equal(4, Program.Search("admin", "").Trim().Split('\n').Length);
         Assert.Single(Program.Search("admin", "T1=ROLE_CODE&V1=XYZ").Trim().Split('\n'));
+        // A caller that asks for more than ten rows gets them all.
+        Scalar("WITH RECURSIVE N(I) AS (SELECT 1 UNION ALL SELECT I + 1 FROM N WHERE I < 11) INSERT INTO ZNRIGHTM (ROLE_CODE, UID_CODE) SELECT 'CLERK', 'X' || I FROM N");
+        XEventArgs objEventArgs = new XEventArgs();
+        objEventArgs.Top = 20;
+        UID02603BM objModel = new UID02603BM();
+        objModel.Trans = new StreamContext(cDbName);
+        objModel.ZZLOGON_ID = "admin";
+        objModel.Initialize();
+        Assert.Equal(15, objModel.Search(objEventArgs, new UID02603BE()).Wxf.ToString().Trim().Split('\n').Length);
+        objModel.Trans.Close();
     }
 }
