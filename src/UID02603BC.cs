@@ -120,9 +120,9 @@ namespace Ixlelin.UserPanel
             UID02603BE rsUID02603BE = _UID02603BM.Retrieves(_XEventArgs, oUID02603BE);
             ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + rsUID02603BE.DATA_STATUS_CODE);                       	
 			
-			foreach(LogisticException chsi in rsUID02603BE.Exceptions)
+			foreach(LogisticException oException in rsUID02603BE.Exceptions)
 			{
-				ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + chsi.Name + " - " + chsi.Logistic + " - " + chsi.Refx);
+				ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + oException.Name + " - " + oException.Logistic + " - " + oException.Refx);
 			}
 			
 			ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + rsUID02603BE.Exceptions.Count);
@@ -180,9 +180,9 @@ namespace Ixlelin.UserPanel
             UID02603BE rsUID02603BE = _UID02603BM.Update(_UID02603BV.Entity);
             ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + rsUID02603BE.DATA_STATUS_CODE);                       	
 			
-			foreach(LogisticException chsi in rsUID02603BE.Exceptions)
+			foreach(LogisticException oException in rsUID02603BE.Exceptions)
 			{
-				ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + chsi.Name + " - " + chsi.Logistic + " - " + chsi.Refx);
+				ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + oException.Name + " - " + oException.Logistic + " - " + oException.Refx);
 			}
 			
 			ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + rsUID02603BE.Exceptions.Count);
@@ -206,9 +206,9 @@ namespace Ixlelin.UserPanel
             UID02603BE rsUID02603BE = _UID02603BM.AddNew(_UID02603BV.Entity);
             ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + rsUID02603BE.DATA_STATUS_CODE);                       	
 			
-			foreach(LogisticException chsi in rsUID02603BE.Exceptions)
+			foreach(LogisticException oException in rsUID02603BE.Exceptions)
 			{
-				ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + chsi.Name + " - " + chsi.Logistic + " - " + chsi.Refx);
+				ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + oException.Name + " - " + oException.Logistic + " - " + oException.Refx);
 			}
 			
 			ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + rsUID02603BE.Exceptions.Count);
@@ -335,8 +335,6 @@ namespace Ixlelin.UserPanel
             // the logon id are all read from it afterwards.
             _UID02603BV.OnInit(objHttpContext);
 
-            DbName = _UID02603BV.DbName;
-            
             DbName = _UID02603BV.DbName;
             ZZEventArgs = _UID02603BV.ZZEventArgs;
             ZZVIEW_STATUS_CODE = _UID02603BV.ZZVIEW_STATUS_CODE;
