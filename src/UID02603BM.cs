@@ -309,8 +309,7 @@ public class UID02603BM : BLogic
 		//-------Build Wxf Language File------
 		Wxf oWxf = new Wxf();
 		oWxf.XDeclareStart();
-		foreach(AttributeMapping Mapping in oZZQLite.AttributeMappings) {
-			AttributeMapping oMapping = Mapping;
+		foreach(AttributeMapping oMapping in oZZQLite.AttributeMappings) {
 			oWxf.XDeclare(oMapping);
 		}
 		oWxf.XDeclareFinal();
@@ -320,8 +319,7 @@ public class UID02603BM : BLogic
 			string PK_DATA = "";
 			oWxf.AddNew();
 			int I=0;
-			foreach(AttributeMapping Mapping in oZZQLite.AttributeMappings) {
-				AttributeMapping oMapping = Mapping;
+			foreach(AttributeMapping oMapping in oZZQLite.AttributeMappings) {
 				object objTemp = oDataRows[I];
 				oWxf[oMapping.Name] = objTemp;
 				oZZCOLUMN.getDefault(oMapping.TableName,oMapping.ColumnName);
@@ -772,7 +770,7 @@ public class UID02603BM : BLogic
 	}
 	#endregion
 	#region 使用者專屬
-	public UID02603BE UserDefine(XEventArgs cMethod, UID02603BE _Entity) {
+	public UID02603BE UserDefine(XEventArgs objEventArgs, UID02603BE _Entity) {
 		return _Entity;
 	}
 	#endregion
